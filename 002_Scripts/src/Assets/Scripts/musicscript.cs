@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class musicscript : MonoBehaviour {
+
+	public void Awake ()
+	{
+		DontDestroyOnLoad(this);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class JSExample6 : MonoBehaviour{
+	
+	public virtual void Main (){}
+}
