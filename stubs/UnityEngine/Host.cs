@@ -62,7 +62,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Scripts(List<GameObject> objects) =>
-            objects.SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>().Where(s => s.enabled && s.gameObject.activeSelf);
+            objects.SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>().Where(s => s.enabled);
 
         static void Each(List<GameObject> objects, string message)
         {
@@ -106,7 +106,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { LinuxPlayer, OSXWebPlayer, IPhonePlayer, Android }
 
     public static class Application
     {
@@ -125,7 +125,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { Escape }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved }
 
     public struct Touch
     {
