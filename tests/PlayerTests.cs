@@ -80,10 +80,12 @@ public class PlayerTests
     [Fact]
     public void HudShowsTheHoleAndEscPauses()
     {
-        var screens = Play(Hole1 + "keydown Escape");
+        var screens = Play(Hole1 + "keydown Escape;keyup Escape");
         foreach (var label in new[] { "\"3\" score at 85,700", "\"0\" score at 85,731", "\"1\" score at 898,700", "\"-3\" score at 898,731" })
             Assert.Contains(label, screens[4]);
         Assert.Contains("resume", screens[5]);
+        Assert.DoesNotContain("Quit", screens[6]);
+        Assert.Contains("resume", screens[6]);
     }
 
     [Fact]

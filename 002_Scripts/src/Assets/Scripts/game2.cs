@@ -519,7 +519,7 @@ public class game : MonoBehaviour
             holesHits[curentHole] = noOfHits;
         }
         
-        if(Input.GetKeyUp(KeyCode.Escape))
+        if(Input.GetKeyUp(KeyCode.Escape) && menu != pauseMenu)
             Application.Quit();
 	
     }
