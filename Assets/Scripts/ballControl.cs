@@ -28,7 +28,7 @@ public class ballControl : MonoBehaviour{
     public GameObject prefabIconBall;
     public virtual void Start(){
         if ((((Application.platform == RuntimePlatform.Android)) || (Application.platform == RuntimePlatform.IPhonePlayer))){
-            GameObject newBall2GUI = ((GameObject)(Instantiate(prefabIconBall, Vector3.zero, Quaternion.Euler(0, 0, 0))));
+            Instantiate(prefabIconBall, Vector3.zero, Quaternion.identity);
         }
     }
 
@@ -38,7 +38,7 @@ public class ballControl : MonoBehaviour{
             if ((((Application.platform == RuntimePlatform.Android)) || (Application.platform == RuntimePlatform.IPhonePlayer))){
                 if ((Input.touchCount == 1)){
                     Touch touch = Input.GetTouch(0);
-                    if (((GUITexture)GameObject.Find("ballIcon(Clone)").GetComponent(typeof(GUITexture))).HitTest(touch.position) && (touch.phase == TouchPhase.Began) && !game.isInHole && (game.menu == game.gameMenu)){
+                    if (GameObject.Find("ballIcon(Clone)").GetComponent<GUITexture>().HitTest(touch.position) && (touch.phase == TouchPhase.Began) && !game.isInHole && (game.menu == game.gameMenu)){
                         clicks++;
                         if ((clicks == 2)){
                             HitBall();

@@ -32,13 +32,13 @@ public class camPivot : MonoBehaviour{
                 diplayGui = true;
                 float speed = (15 * Time.deltaTime);
                 transform.Rotate(0, speed, 0);
-                (((ballControl)(GameObject.FindWithTag("ball").GetComponent(typeof(ballControl))))).enabled = false;
+                GameObject.FindWithTag("ball").GetComponent<ballControl>().enabled = false;
             } else{
                 if ((!game.isInHole && canTurnCamera)) {
                     Screen.lockCursor = true;
                     Screen.showCursor = false;
                 }
-                (((ballControl)(GameObject.FindWithTag("ball").GetComponent(typeof(ballControl))))).enabled = true;
+                GameObject.FindWithTag("ball").GetComponent<ballControl>().enabled = true;
                 ballObject = GameObject.FindWithTag("ball");
                 transform.position = new Vector3(ballObject.transform.position.x, ballObject.transform.position.y, ballObject.transform.position.z);
                 if ((((Application.platform == RuntimePlatform.IPhonePlayer) || (Application.platform == RuntimePlatform.Android)))){
@@ -79,7 +79,7 @@ public class camPivot : MonoBehaviour{
                     if ((Input.GetTouch(0).phase == TouchPhase.Began)){
                         game.isInBirdMode = false;
                         diplayGui = false;
-                        (((ballControl)(GameObject.FindWithTag("ball").GetComponent(typeof(ballControl))))).enabled = true;
+                        GameObject.FindWithTag("ball").GetComponent<ballControl>().enabled = true;
                     }
                 }
                 GUI.Label(new Rect(275, 600, 473, 63), "Tap Anywhere on the screen", "");
@@ -87,7 +87,7 @@ public class camPivot : MonoBehaviour{
                 if ((Input.GetMouseButtonUp(0))){
                     game.isInBirdMode = false;
                     diplayGui = false;
-                    (((ballControl)(GameObject.FindWithTag("ball").GetComponent(typeof(ballControl))))).enabled = true;
+                    GameObject.FindWithTag("ball").GetComponent<ballControl>().enabled = true;
                 }
                 GUI.Label(new Rect(275, (768 - 268), 473, 63), "Click Anywhere on the screen", "clickOnTheScreen");
             }

@@ -106,14 +106,14 @@ public class game : MonoBehaviour
 		GUI.skin = minigolfSkin;
 		
 		
-		GUI.matrix = Matrix4x4.Scale( new Vector3( (float)Screen.width/normalSW , (float)Screen.height/normalSH , 1) ) ;
+		GUI.matrix = Matrix4x4.Scale( new Vector3( Screen.width/normalSW , Screen.height/normalSH , 1) ) ;
 		
 		
 		Vector2 scale;
 		
 		
-		scale.x = (float)Screen.width/normalSW; 
-		scale.y = (float)Screen.height/768f; 
+		scale.x = Screen.width/normalSW; 
+		scale.y = Screen.height/768f; 
 		
 		
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1));
