@@ -116,13 +116,13 @@ public class ballControl : MonoBehaviour{
                 counter = 0f;
                 transform.position = hitPosition;
                 audio.PlayOneShot(ahhhhSound);
-                rigidbody.velocity = new Vector3(0, 0, 0);
+                rigidbody.velocity = Vector3.zero;
             }
         }
         if ((transform.position.y < falllimit.fallLimit)){
             transform.position = hitPosition;
             audio.PlayOneShot(ahhhhSound);
-            rigidbody.velocity = new Vector3(0, 0, 0);
+            rigidbody.velocity = Vector3.zero;
             counter = 0f;
             outOfCourse = false;
         }
@@ -161,7 +161,7 @@ public class ballControl : MonoBehaviour{
             if ((!useDelay)){
                 transform.position = hitPosition;
                 audio.PlayOneShot(ahhhhSound);
-                rigidbody.velocity = new Vector3(0, 0, 0);
+                rigidbody.velocity = Vector3.zero;
             } else{
                 outOfCourse = true;
             }

@@ -4,9 +4,7 @@ using UnityEngine;
 public class booster : MonoBehaviour{
     public float boosterPower;
     public virtual void OnTriggerStay(Collider col){
-        Vector3 moveForward = new Vector3();
-        moveForward = transform.forward;
-        col.rigidbody.AddForce((moveForward.normalized * boosterPower), ForceMode.Acceleration);
+        col.rigidbody.AddForce((transform.forward.normalized * boosterPower), ForceMode.Acceleration);
     }
 
     public virtual void Main (){}

@@ -40,7 +40,7 @@ public class camPivot : MonoBehaviour{
                 }
                 GameObject.FindWithTag("ball").GetComponent<ballControl>().enabled = true;
                 ballObject = GameObject.FindWithTag("ball");
-                transform.position = new Vector3(ballObject.transform.position.x, ballObject.transform.position.y, ballObject.transform.position.z);
+                transform.position = ballObject.transform.position;
                 if ((((Application.platform == RuntimePlatform.IPhonePlayer) || (Application.platform == RuntimePlatform.Android)))){
                     if ((Input.touchCount == 1)){
                         sensitivity = 0.2f;
@@ -60,7 +60,7 @@ public class camPivot : MonoBehaviour{
             }
         }
         RaycastHit downHit = new RaycastHit();
-        if (Physics.Raycast(transform.position, new Vector3(0, -1, 0), out downHit)){
+        if (Physics.Raycast(transform.position, Vector3.down, out downHit)){
             if ((downHit.collider.tag == "terrain") || (downHit.collider.name == "Terrain")){
                 bShadow.GetComponent<Projector>().ignoreLayers = 256;
             } else{

@@ -5,8 +5,6 @@ public class jumper : MonoBehaviour
 public float jumpPower;
 	public void OnTriggerEnter (Collider col) 
 	{
-		Vector3 upForce;
-		upForce = new Vector3(0, 1, 0);
-		col.rigidbody.AddForce(upForce * jumpPower, ForceMode.VelocityChange);
+		col.rigidbody.AddForce(Vector3.up * jumpPower, ForceMode.VelocityChange);
 	}
 }

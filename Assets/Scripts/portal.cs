@@ -18,7 +18,7 @@ public class portal : MonoBehaviour {
 
 			exitpos= exits[randomexit].transform.position;
 			desforce = exits[randomexit].transform.forward;
-			col.rigidbody.velocity = new Vector3(0,0,0);
+			col.rigidbody.velocity = Vector3.zero;
 			col.transform.position = exitpos + new Vector3(0,0.2f,0);
 			col.rigidbody.AddForce(desforce * portalSpeed, ForceMode.VelocityChange);
 		}
