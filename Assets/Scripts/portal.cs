@@ -9,7 +9,7 @@ public class portal : MonoBehaviour {
 		Vector3 desforce;
 		GameObject[] exits = null;
 		int randomexit;
-		Vector3 exitpos = new Vector3(0,0,0);
+		Vector3 exitpos = Vector3.zero;
 		exits = GameObject.FindGameObjectsWithTag("portalexit");
 		if(exits.Length > 0)
 		{
