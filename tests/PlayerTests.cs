@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The jobs, each played through the built Player as a person would: typed commands, printed screens.
+// What the game does, each part played through the built Player as a person would: typed commands, printed screens.
 public class PlayerTests
 {
     // Start, hole 1, and the click that ends the circling bird view.
@@ -201,7 +201,7 @@ public class PlayerTests
     }
 }
 
-// The two jobs that print nothing, looked at in-process: the store's unlock message and the music object.
+// The two parts that print nothing, looked at in-process: the store's unlock message and the music object.
 public class InProcessTests
 {
     [Fact]
